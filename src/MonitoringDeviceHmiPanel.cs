@@ -137,6 +137,9 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
             
         Bitmap bitmap = new Bitmap(imageProvider.Width, imageProvider.Height);
         imageProvider.DrawToBitmap(bitmap, imageProvider.Bounds);
+        // Mono's DrawToBitmap leaves out child controls, so the display is drawn over the facade here.
+        foreach (Control child in imageProvider.Controls)
+          child.DrawToBitmap(bitmap, child.Bounds);
         NotifyPicImageHaveToChange(bitmap);
       }
     }
