@@ -70,24 +70,30 @@ namespace Tests
             return this.model.GetGroup(ACTIVE_MONITORING_GROUP).GetParameters().Select(p => p.Id).ToArray();
         }
 
+        // Where each part is sampled in its cell: x from the cell's left, y from the zone's top.
+        private static readonly IDictionary<string, PointF> partPoints = new Dictionary<string, PointF>
+        {
+            { "A", new PointF(DIGIT_WIDTH / 2, 1) },
+            { "B", new PointF(DIGIT_WIDTH - 2, 14) },
+            { "C", new PointF(DIGIT_WIDTH - 2, 40) },
+            { "D", new PointF(DIGIT_WIDTH / 2, ZONE_HEIGHT - 2) },
+            { "E", new PointF(1, 40) },
+            { "F", new PointF(1, 14) },
+            { "G", new PointF(DIGIT_WIDTH / 2, 27) },
+            { "Top", new PointF(SEPARATOR_WIDTH / 2, ZONE_HEIGHT / 6 * 1) },
+            { "Middle", new PointF(SEPARATOR_WIDTH / 2, ZONE_HEIGHT / 6 * 3) },
+            { "Bottom", new PointF(SEPARATOR_WIDTH / 2, ZONE_HEIGHT / 6 * 5) }
+        };
+
         /// <summary>
         /// Red of the picture in a segment of a digit (1 to 4) or in a dot ("Top", "Middle" or
         /// "Bottom" band) of a separator (0 to 4): 255 lit, about 138 faded, 128 the background.
         /// </summary>
         private int Red(string kind, int index, string part)
         {
-            float x = 60 + SEPARATOR_WIDTH * index + DIGIT_WIDTH * index, y;
-            if (kind == "digit")
-            {
-                x = x - DIGIT_WIDTH + ("AGD".Contains(part) ? DIGIT_WIDTH / 2 : "EF".Contains(part) ? 1 : DIGIT_WIDTH - 2);
-                y = ZONE_TOP + ("A".Contains(part) ? 1 : "BF".Contains(part) ? 14 : "G".Contains(part) ? 27 : "CE".Contains(part) ? 40 : ZONE_HEIGHT - 2);
-            }
-            else
-            {
-                x += SEPARATOR_WIDTH / 2;
-                y = ZONE_TOP + ZONE_HEIGHT / 6 * (part == "Top" ? 1 : part == "Middle" ? 3 : 5);
-            }
-            return ((Bitmap)this.Find<PictureBox>("picImage").Image).GetPixel((int)x, (int)y).R;
+            float left = 60 + (SEPARATOR_WIDTH + DIGIT_WIDTH) * index - (kind == "digit" ? DIGIT_WIDTH : 0);
+            PointF point = partPoints[part];
+            return ((Bitmap)this.Find<PictureBox>("picImage").Image).GetPixel((int)(left + point.X), (int)(ZONE_TOP + point.Y)).R;
         }
 
         [Fact]
