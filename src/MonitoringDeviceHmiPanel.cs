@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 using GUILibraryInterfaces.FunctionalPanel;
 using GUILibraryInterfaces.Common.PropertyModel;
@@ -35,6 +36,9 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
     object thisLock = new object();
     
     IDictionary<string, int> parameterReferencesCounter;
+    
+    // The counters of each group, shared by all the panels that monitor through it.
+    static ConditionalWeakTable<IGroup, Dictionary<string, int>> groupReferencesCounters = new ConditionalWeakTable<IGroup, Dictionary<string, int>>();
     
     IParameter ld1aParameter = null;
     IParameter ld2aParameter = null;
@@ -217,12 +221,14 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
     /// Keeps one shared group entry per id: only the first ADD puts the parameter in the group and
     /// only the REMOVE that brings the count to 0 takes it out. Each REMOVE must follow a matching
     /// ADD, or the counter lookup throws.
+    /// The counts belong to the group, so panels on the same model share them.
     /// </summary>
     private void AddOrRemoveActiveMonitoringParameter(string operation, IParameter parameter)
     {
       var kernel = GetPropertyValue("KERNEL");
       
       IGroup paramGroup = model.GetGroup(ACTIVE_MONITORING_GROUP);
+      parameterReferencesCounter = groupReferencesCounters.GetOrCreateValue(paramGroup);
       string paramID = parameter.Id;
       
       if (operation == "ADD")

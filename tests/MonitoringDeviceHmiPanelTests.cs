@@ -191,6 +191,16 @@ namespace Tests
             this.panel.Unload();
             this.panel.DestroyLayout();
             Assert.Equal(3, this.ActiveIds().Length);
+
+            // Two panels on the same model share the group's entries until both are destroyed.
+            this.Start();
+            MonitoringDeviceHmiPanel other = new MonitoringDeviceHmiPanel();
+            other.UpdatePropertyValue("DATA_SOURCE_PMPORT_MODELID", this.panel.GetPropertyValue("DATA_SOURCE_PMPORT_MODELID"));
+            other.BuildLayout("DashBoard");
+            this.panel.DestroyLayout();
+            Assert.Equal(3, this.ActiveIds().Length);
+            other.DestroyLayout();
+            Assert.Empty(this.ActiveIds());
         }
 
         [Fact]
