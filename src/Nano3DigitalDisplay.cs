@@ -51,43 +51,42 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
 
             DrawingZone dz;
 
-            byte[] byTmp;
-            byte[] byDot;
-            byte[] byTmpLower;
-            byte[] byTmpUpper;
+            byte[] ld1aBytes;
+            byte[] dot1Bytes;
+            byte[] ld2aBytes;
 
             // BitConverter uses the machine byte order; on little-endian Windows index 0 is the
             // low byte and index 1 the high byte. Only the low byte of dot1 is read, so its high
             // byte never changes the display.
-            byDot = System.BitConverter.GetBytes(this.dot1);
+            dot1Bytes = System.BitConverter.GetBytes(this.dot1);
             // ld1a holds the first two digits, low byte for the first and high byte for the
             // second; ld2a holds the third and fourth the same way. Example: ld1a = 0x8006 gives
             // low byte 0x06 (B and C lit on the first digit) and high byte 0x80 (only the point
             // bit).
-            byTmp = System.BitConverter.GetBytes(this.ld1a);
-            byTmpLower = System.BitConverter.GetBytes(this.ld2a);
+            ld1aBytes = System.BitConverter.GetBytes(this.ld1a);
+            ld2aBytes = System.BitConverter.GetBytes(this.ld2a);
 
             #region Inters
             // Nested zone columns alternate: 0, 2, 4, 6 and 8 are separators, and 1, 3, 5 and 7
             // are the four digits. Column 0 is a three-dot separator driven by L1, L2 and L3.
             // Example: dot1 = 0x0019 sets bits 1, 8 and 16, so all three dots are lit.
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(0, 0);
-            Nano3InterDigitActivePoints tipinter1 = Nano3InterDigitActivePoints.None;
-            if ((byDot[0] & DOT1_SEGMENT_L1) == DOT1_SEGMENT_L1)
+            Nano3InterDigitActivePoints firstInterActivePoints = Nano3InterDigitActivePoints.None;
+            if ((dot1Bytes[0] & DOT1_SEGMENT_L1) == DOT1_SEGMENT_L1)
             {
-                tipinter1 |= Nano3InterDigitActivePoints.TopPoint;
+                firstInterActivePoints |= Nano3InterDigitActivePoints.TopPoint;
             }
-            if ((byDot[0] & DOT1_SEGMENT_L2) == DOT1_SEGMENT_L2) 
+            if ((dot1Bytes[0] & DOT1_SEGMENT_L2) == DOT1_SEGMENT_L2) 
             {
-                tipinter1 |= Nano3InterDigitActivePoints.MiddlePoint;
+                firstInterActivePoints |= Nano3InterDigitActivePoints.MiddlePoint;
             }
-            if ((byDot[0] & DOT1_SEGMENT_L3) == DOT1_SEGMENT_L3)
+            if ((dot1Bytes[0] & DOT1_SEGMENT_L3) == DOT1_SEGMENT_L3)
             {
-                tipinter1 |= Nano3InterDigitActivePoints.BottomPoint;
+                firstInterActivePoints |= Nano3InterDigitActivePoints.BottomPoint;
             }
         
             dz.DrawerObject = new Nano3InterDigitDrawer(Nano3InterDigitNumberOfPoints.ThreePoints,
-                                                      tipinter1,
+                                                      firstInterActivePoints,
                                                       this.SegmentColor,
                                                       this.SegmentInactiveAlpha
                                                       );
@@ -101,50 +100,50 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
                                                       this.SegmentInactiveAlpha
                                                       );
 
-            Nano3InterDigitActivePoints tipinter2 = Nano3InterDigitActivePoints.None;
+            Nano3InterDigitActivePoints interActivePoints = Nano3InterDigitActivePoints.None;
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(4,0);
             // The point bit of the second digit (bit 7 of ld1a's high byte) lights the bottom dot
             // of the separator after that digit.
-            if ((byTmp[1] & LD1A_SEGMENT_POINT) == LD1A_SEGMENT_POINT)
+            if ((ld1aBytes[1] & LD1A_SEGMENT_POINT) == LD1A_SEGMENT_POINT)
             {
-                tipinter2 |= Nano3InterDigitActivePoints.BottomPoint;
+                interActivePoints |= Nano3InterDigitActivePoints.BottomPoint;
             }
           
 
             dz.DrawerObject = new Nano3InterDigitDrawer(Nano3InterDigitNumberOfPoints.TwoPoints,
-                                                      tipinter2,
+                                                      interActivePoints,
                                                       this.SegmentColor,
                                                       this.SegmentInactiveAlpha);
 
-            tipinter2 = Nano3InterDigitActivePoints.None;
+            interActivePoints = Nano3InterDigitActivePoints.None;
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(6, 0);
             // Likewise, the point bit of the third digit (ld2a's low byte) lights the separator
             // after it.
-            if ((byTmpLower[0] & LD2A_SEGMENT_POINT) == LD2A_SEGMENT_POINT)
+            if ((ld2aBytes[0] & LD2A_SEGMENT_POINT) == LD2A_SEGMENT_POINT)
             {
-                tipinter2 |= Nano3InterDigitActivePoints.BottomPoint;
+                interActivePoints |= Nano3InterDigitActivePoints.BottomPoint;
             }
 
             dz.DrawerObject = new Nano3InterDigitDrawer(Nano3InterDigitNumberOfPoints.OnePoint,
-                                                      tipinter2,
+                                                      interActivePoints,
                                                       this.SegmentColor,
                                                       this.SegmentInactiveAlpha);
 
-            tipinter2 = Nano3InterDigitActivePoints.None;
+            interActivePoints = Nano3InterDigitActivePoints.None;
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(8, 0);
             // In the two-point layout, MiddlePoint is drawn as the upper dot, so UDP appears above
             // DP2.
-            if ((byDot[0] & DOT1_SEGMENT_UDP) == DOT1_SEGMENT_UDP)
+            if ((dot1Bytes[0] & DOT1_SEGMENT_UDP) == DOT1_SEGMENT_UDP)
             {
-                tipinter2 |= Nano3InterDigitActivePoints.MiddlePoint;
+                interActivePoints |= Nano3InterDigitActivePoints.MiddlePoint;
             }
-            if ((byDot[0] & DOT1_SEGMENT_DP2) == DOT1_SEGMENT_DP2)
+            if ((dot1Bytes[0] & DOT1_SEGMENT_DP2) == DOT1_SEGMENT_DP2)
             {
-                tipinter2 |= Nano3InterDigitActivePoints.BottomPoint;
+                interActivePoints |= Nano3InterDigitActivePoints.BottomPoint;
             }
 
             dz.DrawerObject = new Nano3InterDigitDrawer(Nano3InterDigitNumberOfPoints.TwoPoints,
-                                                      tipinter2,
+                                                      interActivePoints,
                                                       this.SegmentColor,
                                                       this.SegmentInactiveAlpha);
             #endregion
@@ -152,43 +151,43 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
             #region Digits
             // The names of the lit segments are collected in A to G order and passed to
             // DigitSegmentDrawer.
-            IList<string> xx=new List<string>();
+            IList<string> litSegments=new List<string>();
 
-            if ((byTmp[0] & LD1A_SEGMENT_A) ==LD1A_SEGMENT_A)
+            if ((ld1aBytes[0] & LD1A_SEGMENT_A) ==LD1A_SEGMENT_A)
             {
-                xx.Add("A");
+                litSegments.Add("A");
             }
-            if ((byTmp[0] & LD1A_SEGMENT_B) ==LD1A_SEGMENT_B)
+            if ((ld1aBytes[0] & LD1A_SEGMENT_B) ==LD1A_SEGMENT_B)
             {
-                xx.Add("B");
+                litSegments.Add("B");
             }
-            if ((byTmp[0] & LD1A_SEGMENT_C) ==LD1A_SEGMENT_C)
+            if ((ld1aBytes[0] & LD1A_SEGMENT_C) ==LD1A_SEGMENT_C)
             {
-                xx.Add("C");
+                litSegments.Add("C");
             }
-            if ((byTmp[0] & LD1A_SEGMENT_D) ==LD1A_SEGMENT_D)
+            if ((ld1aBytes[0] & LD1A_SEGMENT_D) ==LD1A_SEGMENT_D)
             {
-                xx.Add("D");
+                litSegments.Add("D");
             }
-            if ((byTmp[0] & LD1A_SEGMENT_E) ==LD1A_SEGMENT_E)
+            if ((ld1aBytes[0] & LD1A_SEGMENT_E) ==LD1A_SEGMENT_E)
             {
-                xx.Add("E");
+                litSegments.Add("E");
             }
-            if ((byTmp[0] & LD1A_SEGMENT_F) ==LD1A_SEGMENT_F)
+            if ((ld1aBytes[0] & LD1A_SEGMENT_F) ==LD1A_SEGMENT_F)
             {
-                xx.Add("F");
+                litSegments.Add("F");
             }
 
             // G is lit if either the digit's own G bit or G1 in dot1 is set, so dot1 can turn the
             // middle bar on without changing ld1a.
-            if (((byTmp[0] & LD1A_SEGMENT_G) ==LD1A_SEGMENT_G) || ((byDot[0] & DOT1_SEGMENT_G1)==DOT1_SEGMENT_G1))
+            if (((ld1aBytes[0] & LD1A_SEGMENT_G) ==LD1A_SEGMENT_G) || ((dot1Bytes[0] & DOT1_SEGMENT_G1)==DOT1_SEGMENT_G1))
             {
-                xx.Add("G");
+                litSegments.Add("G");
             }
 
 
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(1, 0);
-            dz.DrawerObject = new DigitSegmentDrawer(xx,
+            dz.DrawerObject = new DigitSegmentDrawer(litSegments,
                                            this.SegmentThickness,
                                            this.SegmentInactiveAlpha,
                                            this.SegmentSpaceWidth,
@@ -199,40 +198,40 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
             
             // A new list is built for each digit, so a drawer that keeps the list it was given is
             // not changed by the next digit's segments.
-            xx = new List<string>();
-            if ((byTmp[1] & LD1A_SEGMENT_A) == LD1A_SEGMENT_A)
+            litSegments = new List<string>();
+            if ((ld1aBytes[1] & LD1A_SEGMENT_A) == LD1A_SEGMENT_A)
             {
-                xx.Add("A");
+                litSegments.Add("A");
             }
-            if ((byTmp[1] & LD1A_SEGMENT_B) == LD1A_SEGMENT_B)
+            if ((ld1aBytes[1] & LD1A_SEGMENT_B) == LD1A_SEGMENT_B)
             {
-                xx.Add("B");
+                litSegments.Add("B");
             }
-            if ((byTmp[1] & LD1A_SEGMENT_C) == LD1A_SEGMENT_C)
+            if ((ld1aBytes[1] & LD1A_SEGMENT_C) == LD1A_SEGMENT_C)
             {
-                xx.Add("C");
+                litSegments.Add("C");
             }
-            if ((byTmp[1] & LD1A_SEGMENT_D) == LD1A_SEGMENT_D)
+            if ((ld1aBytes[1] & LD1A_SEGMENT_D) == LD1A_SEGMENT_D)
             {
-                xx.Add("D");
+                litSegments.Add("D");
             }
-            if ((byTmp[1] & LD1A_SEGMENT_E) == LD1A_SEGMENT_E)
+            if ((ld1aBytes[1] & LD1A_SEGMENT_E) == LD1A_SEGMENT_E)
             {
-                xx.Add("E");
+                litSegments.Add("E");
             }
-            if ((byTmp[1] & LD1A_SEGMENT_F) == LD1A_SEGMENT_F)
+            if ((ld1aBytes[1] & LD1A_SEGMENT_F) == LD1A_SEGMENT_F)
             {
-                xx.Add("F");
+                litSegments.Add("F");
             }
 
             // G2 in dot1 can also light the second digit's middle bar.
-            if (((byTmp[1] & LD1A_SEGMENT_G) == LD1A_SEGMENT_G) || ((byDot[0] & DOT1_SEGMENT_G2) == DOT1_SEGMENT_G2))
+            if (((ld1aBytes[1] & LD1A_SEGMENT_G) == LD1A_SEGMENT_G) || ((dot1Bytes[0] & DOT1_SEGMENT_G2) == DOT1_SEGMENT_G2))
             {
-                xx.Add("G");
+                litSegments.Add("G");
             }
 
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(3, 0);
-            dz.DrawerObject = new DigitSegmentDrawer(xx,
+            dz.DrawerObject = new DigitSegmentDrawer(litSegments,
                                            this.SegmentThickness,
                                            this.SegmentInactiveAlpha,
                                            this.SegmentSpaceWidth,
@@ -241,40 +240,40 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
                                            );
 
 
-            xx = new List<string>();
-            if ((byTmpLower[0] & LD2A_SEGMENT_A) == LD2A_SEGMENT_A)
+            litSegments = new List<string>();
+            if ((ld2aBytes[0] & LD2A_SEGMENT_A) == LD2A_SEGMENT_A)
             {
-                xx.Add("A");
+                litSegments.Add("A");
             }
-            if ((byTmpLower[0] & LD2A_SEGMENT_B) == LD2A_SEGMENT_B)
+            if ((ld2aBytes[0] & LD2A_SEGMENT_B) == LD2A_SEGMENT_B)
             {
-                xx.Add("B");
+                litSegments.Add("B");
             }
-            if ((byTmpLower[0] & LD2A_SEGMENT_C) == LD2A_SEGMENT_C)
+            if ((ld2aBytes[0] & LD2A_SEGMENT_C) == LD2A_SEGMENT_C)
             {
-                xx.Add("C");
+                litSegments.Add("C");
             }
-            if ((byTmpLower[0] & LD2A_SEGMENT_D) == LD2A_SEGMENT_D)
+            if ((ld2aBytes[0] & LD2A_SEGMENT_D) == LD2A_SEGMENT_D)
             {
-                xx.Add("D");
+                litSegments.Add("D");
             }
-            if ((byTmpLower[0] & LD2A_SEGMENT_E) == LD2A_SEGMENT_E)
+            if ((ld2aBytes[0] & LD2A_SEGMENT_E) == LD2A_SEGMENT_E)
             {
-                xx.Add("E");
+                litSegments.Add("E");
             }
-            if ((byTmpLower[0] & LD2A_SEGMENT_F) == LD2A_SEGMENT_F)
+            if ((ld2aBytes[0] & LD2A_SEGMENT_F) == LD2A_SEGMENT_F)
             {
-                xx.Add("F");
+                litSegments.Add("F");
             }
 
             // G3 in dot1 can also light the third digit's middle bar.
-            if (((byTmpLower[0] & LD2A_SEGMENT_G) == LD2A_SEGMENT_G) || ((byDot[0] & DOT1_SEGMENT_G3) == DOT1_SEGMENT_G3))
+            if (((ld2aBytes[0] & LD2A_SEGMENT_G) == LD2A_SEGMENT_G) || ((dot1Bytes[0] & DOT1_SEGMENT_G3) == DOT1_SEGMENT_G3))
             {
-                xx.Add("G");
+                litSegments.Add("G");
             }
 
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(5, 0);
-            dz.DrawerObject = new DigitSegmentDrawer(xx,
+            dz.DrawerObject = new DigitSegmentDrawer(litSegments,
                                            this.SegmentThickness,
                                            this.SegmentInactiveAlpha,
                                            this.SegmentSpaceWidth,
@@ -283,40 +282,40 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
                                         );
 
 
-            xx = new List<string>();
-            if ((byTmpLower[1] & LD2A_SEGMENT_A) == LD2A_SEGMENT_A)
+            litSegments = new List<string>();
+            if ((ld2aBytes[1] & LD2A_SEGMENT_A) == LD2A_SEGMENT_A)
             {
-                xx.Add("A");
+                litSegments.Add("A");
             }
-            if ((byTmpLower[1] & LD2A_SEGMENT_B) == LD2A_SEGMENT_B)
+            if ((ld2aBytes[1] & LD2A_SEGMENT_B) == LD2A_SEGMENT_B)
             {
-                xx.Add("B");
+                litSegments.Add("B");
             }
-            if ((byTmpLower[1] & LD2A_SEGMENT_C) == LD2A_SEGMENT_C)
+            if ((ld2aBytes[1] & LD2A_SEGMENT_C) == LD2A_SEGMENT_C)
             {
-                xx.Add("C");
+                litSegments.Add("C");
             }
-            if ((byTmpLower[1] & LD2A_SEGMENT_D) == LD2A_SEGMENT_D)
+            if ((ld2aBytes[1] & LD2A_SEGMENT_D) == LD2A_SEGMENT_D)
             {
-                xx.Add("D");
+                litSegments.Add("D");
             }
-            if ((byTmpLower[1] & LD2A_SEGMENT_E) == LD2A_SEGMENT_E)
+            if ((ld2aBytes[1] & LD2A_SEGMENT_E) == LD2A_SEGMENT_E)
             {
-                xx.Add("E");
+                litSegments.Add("E");
             }
-            if ((byTmpLower[1] & LD2A_SEGMENT_F) == LD2A_SEGMENT_F)
+            if ((ld2aBytes[1] & LD2A_SEGMENT_F) == LD2A_SEGMENT_F)
             {
-                xx.Add("F");
+                litSegments.Add("F");
             }
 
             // The fourth digit has no dot1 override; only ld2a's own G bit lights its middle bar.
-            if ((byTmpLower[1] & LD2A_SEGMENT_G) == LD2A_SEGMENT_G)
+            if ((ld2aBytes[1] & LD2A_SEGMENT_G) == LD2A_SEGMENT_G)
             {
-                xx.Add("G");
+                litSegments.Add("G");
             }
 
             dz = (DrawingZone)this.DyamicNestedZone.GetControlFromPosition(7, 0);
-            dz.DrawerObject = new DigitSegmentDrawer(xx,
+            dz.DrawerObject = new DigitSegmentDrawer(litSegments,
                                            this.SegmentThickness,
                                            this.SegmentInactiveAlpha,
                                            this.SegmentSpaceWidth,
