@@ -176,13 +176,11 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
         }
         else if (args is Size)
         {
-          Size s = (args is Size) ? (Size)args : new Size(0, 0);
-          picImage.ClientSize = s;
+          picImage.ClientSize = (Size)args;
         }
         else if (args is Point)
         {
-          Point p = (args is Point) ? (Point)args : new Point(0, 0);
-          picImage.Location = p;
+          picImage.Location = (Point)args;
         }
       }
     }
@@ -281,7 +279,7 @@ namespace DeviceView.TabsPanel.MonitoringPanel.SubPanels
           if (dataSourceModelProvider != null && dataSourceGroupName != null)
           {
             KeyValuePair<IParametersManagerPort, string> dataSource = (KeyValuePair<IParametersManagerPort, string>)dataSourceModelProvider;
-            var dataSourceModel = dataSource.Key.GetModel(dataSource.Value) as IModel;
+            var dataSourceModel = dataSource.Key.GetModel(dataSource.Value);
             
             var kernel = GetPropertyValue("KERNEL");
             
